@@ -1,0 +1,7 @@
+using UnityEngine;
+
+#region Menu System Button Events Class
+public class MenuSysButtonEvents : MenuSysData
+{
+}
+#endregion
