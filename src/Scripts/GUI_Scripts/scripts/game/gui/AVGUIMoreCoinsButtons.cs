@@ -38,6 +38,10 @@ public class AVGUIMoreCoinsButtons
     public GUIStyle StyleResourcePackBox;
     public GUIStyle StyleResourcePackImage;
     public GUIStyle StyleRestore;
+    public GUIStyle StyleCoinAmountText;
+    public GUIStyle StyleCoinAmountShadowText;
+    public GUIStyle StyleCoinPriceText;
+    public Texture2D TextureBuyIcon;
     public ProTextureAnimation TextureCoinPurchaseA = new ProTextureAnimation();
     public ProTextureAnimation TextureCoinPurchaseB = new ProTextureAnimation();
     public ProTextureAnimation TextureCoinPurchaseC = new ProTextureAnimation();

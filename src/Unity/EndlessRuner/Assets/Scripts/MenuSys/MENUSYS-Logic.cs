@@ -1013,6 +1013,7 @@ public partial class MenuSys : MenuSysData
 
         GameData.BestScore = (int)PlayerData.BestScore;
 
+        ConstructLogoRect();
         ConstructMainMenuButtons();
         ConstructCoinCountTextures();
         ConstructGameOverScreen();
