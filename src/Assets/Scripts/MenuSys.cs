@@ -21,7 +21,7 @@ public partial class MenuSys : MenuSysData
     private PlayHaven.Purchase m_purchase;
     private int moving;
     private bool usingiPAD;
-    public string[] productIdentifiers;
+    public string[] productIdentifiers = { "removeads", "4999coins", "50000coins", "300000coins", "1mcoins", "rp" };
     public GameObject StartChar;
     public Transform StartCharPos;
     private GameObject InstantiatedObject;

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class AVGUIMoreCoinsButtons
 {
-    public GUIButtonControl ButtonCoinPurchaseA = new GUIButtonControl();
+    public GUIButtonControl ButtonCoinPurchaseA;
     public GUIButtonControl ButtonCoinPurchaseB = new GUIButtonControl();
     public GUIButtonControl ButtonCoinPurchaseC = new GUIButtonControl();
     public GUIButtonControl ButtonCoinPurchaseD = new GUIButtonControl();
