@@ -311,12 +311,18 @@ namespace UnityEngine
             if (type == typeof(GameObject)) return new GameObject(name);
             if (type == typeof(Transform)) return new GameObject(name).transform;
             if (typeof(Component).IsAssignableFrom(type)) return new GameObject(name).AddComponent(type);
-            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (type.IsArray && Kept(type.GetElementType())) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && Kept(type.GetGenericArguments()[0])) return Activator.CreateInstance(type);
             if (!IsSerializableClass(type) || type.GetConstructor(Type.EmptyTypes) == null) return null;
             object instance = Activator.CreateInstance(type);
             Fill(instance, name, depth + 1);
             return instance;
+        }
+
+        // What a scene keeps: values, strings, assets and styles, and [Serializable] classes; not the GUI controls.
+        private static bool Kept(Type type)
+        {
+            return type.IsValueType || type == typeof(string) || typeof(Object).IsAssignableFrom(type) || type == typeof(GUIStyle) || IsSerializableClass(type);
         }
 
         private static bool IsSerializableClass(Type type)

@@ -48,10 +48,10 @@ public class GamePlayer : MonoBehaviour
         AudioManager.Manager.PlaySound(AudioManager.Manager.PowerupActivated);
     }
 
-    // Ends the run: its coins and stats are banked and the game-over screen opens.
+    // Ends the run under way: its coins and stats are banked and the game-over screen opens.
     public void KillPlayer(string reason)
     {
-        if (GameData.GameState != GameState.Playing && GameData.GameState != GameState.Pause)
+        if (GameData.PlayerCurrentCell == null || GameData.GameState == GameState.Death)
         {
             return;
         }

@@ -66,5 +66,6 @@ public class csTempleRun : MonoBehaviour
     public void EndGame()
     {
         m_cells.Clear();
+        GameData.PlayerCurrentCell = null;
     }
 }
