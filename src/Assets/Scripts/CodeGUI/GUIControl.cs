@@ -91,7 +91,7 @@ public class GUIControl
     }
 
     // The mouse in GUI coordinates, origin top-left.
-    protected static Vector2 MousePoint
+    internal static Vector2 MousePoint
     {
         get { return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); }
     }

@@ -37,7 +37,7 @@ public class GUITouchScroll : MonoBehaviour
 
     public void OnUpdate()
     {
-        Vector2 point = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+        Vector2 point = GUIControl.MousePoint;
 
         if (Input.GetMouseButtonDown(0))
         {
