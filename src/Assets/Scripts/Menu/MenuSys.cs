@@ -318,19 +318,19 @@ public partial class MenuSys : MenuSysData
 			{
 				moving -= 1;
 				GUIGameover.SelectionDots[m_CurrentSelectedSkin].DrawTexture = GUIGameover.TextureCharacterDotSelect;
-				yield return false;
+				yield break;
 			}
 			if (left && skinC == null)
 			{
 				moving -= 1;
 				GUIGameover.SelectionDots[m_CurrentSelectedSkin].DrawTexture = GUIGameover.TextureCharacterDotSelect;
-				yield return false;
+				yield break;
 			}
 			if (!left && skinA == null)
 			{
 				moving -= 1;
 				GUIGameover.SelectionDots[m_CurrentSelectedSkin].DrawTexture = GUIGameover.TextureCharacterDotSelect;
-				yield return false;
+				yield break;
 			}
 		}
 		firstAfterDead = false;
