@@ -473,13 +473,6 @@ public partial class MenuSys : MenuSysData
             m_AchievementShowing = true;
             t = 0;
         }
-        while (t <= 1)
-        {
-            t += Time.deltaTime;
-            AchievementControl.Alpha = Mathf.Sin(t * 3.14F);
-            yield return new WaitForEndOfFrame();
-        }
-        m_AchievementShowing = false;
         while (t <= 0.5F)
         {
             t += Time.deltaTime;
@@ -488,6 +481,13 @@ public partial class MenuSys : MenuSysData
         }
         AchievementControl.Alpha = 1;
         yield return new WaitForSeconds(3.0F);
+        m_AchievementShowing = false;
+        while (t <= 1)
+        {
+            t += Time.deltaTime;
+            AchievementControl.Alpha = Mathf.Sin(t * 3.14F);
+            yield return new WaitForEndOfFrame();
+        }
     }	
 
 
