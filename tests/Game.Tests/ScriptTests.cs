@@ -57,8 +57,10 @@ public class ScriptTests : GameTest
         GameObject prefab = new GameObject("Crate");
         GameObject first = PoolingManager.Create(prefab);
         PoolingManager.Recycle(first);
+        PoolingManager.Create(prefab);
         PoolingManager._NUKE();
 
+        Assert.Null(GameObject.Find("Crate(Clone)"));
         Assert.NotSame(first, PoolingManager.Create(prefab));
     }
 

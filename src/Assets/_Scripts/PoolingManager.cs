@@ -22,7 +22,7 @@ public class PoolingManager : MonoBehaviour
     {
         for (int i = m_PooledObjects.Count - 1; i >= 0; i--)
         {
-            UnityEngine.Object.Destroy(m_PooledObjects[i]);
+            UnityEngine.Object.Destroy(m_PooledObjects[i].gameObject);
             m_PooledObjects.RemoveAt(i);
         }
     }
