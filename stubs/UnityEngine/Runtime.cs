@@ -232,9 +232,10 @@ namespace UnityEngine
 
     public static class Resources
     {
-        // Missing art: a blank texture named after the path.
+        // Missing art: a blank texture, or font, named after the path.
         public static Object Load(string path, Type systemTypeInstance)
         {
+            if (systemTypeInstance == typeof(Font)) return new Font(path);
             return new Texture2D(64, 64) { name = path };
         }
 

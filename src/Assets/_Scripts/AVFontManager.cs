@@ -22,7 +22,7 @@ public class AVFontManager : MonoBehaviour
         Font font;
         if (!m_Fonts.TryGetValue(key, out font))
         {
-            font = new Font(key);
+            font = Resources.Load(key, typeof(Font)) as Font;
             m_Fonts[key] = font;
         }
         return font;
