@@ -93,7 +93,7 @@ public class MenuSysData : MonoBehaviour
     protected MenuSlideFunction m_MenuSlideFunction;
     protected Rect CoinCountImageRect;
     protected Rect CoinCountTextRect;
-    protected Rect HUDChavsBasedTextRect;
+    protected Rect HUDChavsBashedTextRect;
     protected Rect HUDChavsBashedRect;
     protected Rect HUDCoinsRect;
     protected Rect HUDCoinsTextureRect;

@@ -44,7 +44,7 @@ public partial class MenuSys : MenuSysData
 		
 		//chavs bashed hud display
 		HUDChavsBashedRect = new Rect(0f, 80f * DrawingSettings.HeightMultiplier, 142f * DrawingSettings.HeightMultiplier, 30 * DrawingSettings.HeightMultiplier);
-		HUDChavsBasedTextRect = new Rect(HUDChavsBashedRect.x + HUDChavsBashedRect.width + 5 * DrawingSettings.HeightMultiplier, HUDChavsBashedRect.y - 25, HUDChavsBashedRect.width, HUDChavsBashedRect.height + 50);
+		HUDChavsBashedTextRect = new Rect(HUDChavsBashedRect.x + HUDChavsBashedRect.width + 5 * DrawingSettings.HeightMultiplier, HUDChavsBashedRect.y - 25, HUDChavsBashedRect.width, HUDChavsBashedRect.height + 50);
 		// NEW GUI CONTROLS
 		// CHAVS BASHED
 		m_GUIChavsBashedControl = new GUITextureControl(HUDTextures.stChavsBashedBack, new Rect(-15,55,266,132), AVScaleType.Height);
@@ -120,7 +120,7 @@ public partial class MenuSys : MenuSysData
 
 		m_GUIMainMenuStoreButton  = (GUIButtonControl) m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.Store, string.Empty, new Rect(0,115,370,122), OnMenuStorePressed, textureScaling));
 
-	    m_GUIMainMenuSettingsButton  = (GUIButtonControl)  m_GUIMainMenuPlayButton.AddChild( new GUIButtonControl(ButtonStyles.Achievements, string.Empty, new Rect(-250,115,140,122), OnAchievementsPressed, textureScaling, new Vector2(0.5f,0.0f)));
+	    m_GUIMainMenuStatsButton  = (GUIButtonControl)  m_GUIMainMenuPlayButton.AddChild( new GUIButtonControl(ButtonStyles.Achievements, string.Empty, new Rect(-250,115,140,122), OnAchievementsPressed, textureScaling, new Vector2(0.5f,0.0f)));
 		
 		
 		m_GameTitle = (GUITextureControl) m_GUIMainMenuPlayButton.AddChild( new GUITextureControl(GUIGameover.TextureGameTitle, new Rect(0,-200,370,122), textureScaling));
@@ -134,7 +134,7 @@ public partial class MenuSys : MenuSysData
 		
 		
 		
-		m_GUIMainMenuStatsButton = (GUIButtonControl) m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.Settings, string.Empty, new Rect(+250,115,140,122), OnSettingsPressed, textureScaling, new Vector2(0.5f,0.0f)));
+		m_GUIMainMenuSettingsButton = (GUIButtonControl) m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.Settings, string.Empty, new Rect(+250,115,140,122), OnSettingsPressed, textureScaling, new Vector2(0.5f,0.0f)));
 		
 		
 
