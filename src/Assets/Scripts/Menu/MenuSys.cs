@@ -289,57 +289,57 @@ public partial class MenuSys : MenuSysData
 
     private void ConstructGameOverScreen()
     {
-        AVScaleType height = AVScaleType.Height;
-        GUIGameover.ControlBackPanel = new GUITextureControl(GUIGameover.TexturePanel, new Rect(0f, -20f, 596f, 700f), height);
+        AVScaleType textureScaling = AVScaleType.Height;
+        GUIGameover.ControlBackPanel = new GUITextureControl(GUIGameover.TexturePanel, new Rect(0f, -20f, 596f, 700f), textureScaling);
         GUIGameover.ControlBackPanel.Active = false;
-        GUIGameover.ControlScoreTitle = new GUITextureControl(GUIGameover.TextureScore, new Rect(214f, 60f, 169f, 71f), height);
+        GUIGameover.ControlScoreTitle = new GUITextureControl(GUIGameover.TextureScore, new Rect(214f, 60f, 169f, 71f), textureScaling);
         GUIGameover.ControlBackPanel.Children.Add(GUIGameover.ControlScoreTitle);
         GUIGameover.StyleScoreText.font = AVFontManager.Manager.GetFont(string.Empty, 70);
-        GUIGameover.LabelScoreText = new GUILabelControl("99,999", new Rect(0f, 80f, 300f, 200f), GUIGameover.StyleScoreText, height);
+        GUIGameover.LabelScoreText = new GUILabelControl("99,999", new Rect(0f, 80f, 300f, 200f), GUIGameover.StyleScoreText, textureScaling);
         GUIGameover.LabelScoreText.Anchor = new Vector2(0.5f, 0f);
         GUIGameover.ControlScoreTitle.Children.Add(GUIGameover.LabelScoreText);
-        GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureDistance, new Rect(150f, 220f, 143f, 38f), height, new Vector2(0f, 0f)));
-        GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureCoins, new Rect(150f, 270f, 142f, 48f), height, new Vector2(0f, 0f)));
-        GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureMultiplier, new Rect(150f, 320f, 163f, 48f), height, new Vector2(0f, 0f)));
+        GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureDistance, new Rect(150f, 220f, 143f, 38f), textureScaling, new Vector2(0f, 0f)));
+        GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureCoins, new Rect(150f, 270f, 142f, 48f), textureScaling, new Vector2(0f, 0f)));
+        GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureMultiplier, new Rect(150f, 320f, 163f, 48f), textureScaling, new Vector2(0f, 0f)));
         GUIGameover.StyleStatsText.font = AVFontManager.Manager.GetFont(string.Empty, 0x29);
-        GUIGameover.LabelDistanceText = new GUILabelControl("9,999m", new Rect(-150f, 220f, 200f, GUIGameover.StyleStatsText.CalcHeight(new GUIContent("9,999m"), 200f)), GUIGameover.StyleStatsText, height);
+        GUIGameover.LabelDistanceText = new GUILabelControl("9,999m", new Rect(-150f, 220f, 200f, GUIGameover.StyleStatsText.CalcHeight(new GUIContent("9,999m"), 200f)), GUIGameover.StyleStatsText, textureScaling);
         GUIGameover.LabelDistanceText.Anchor = new Vector2(1f, 0f);
         GUIGameover.ControlBackPanel.Children.Add(GUIGameover.LabelDistanceText);
-        GUIGameover.LabelCoinsText = new GUILabelControl("5127", new Rect(-150f, 270f, 200f, GUIGameover.StyleStatsText.CalcHeight(new GUIContent("9,999m"), 200f)), GUIGameover.StyleStatsText, height);
+        GUIGameover.LabelCoinsText = new GUILabelControl("5127", new Rect(-150f, 270f, 200f, GUIGameover.StyleStatsText.CalcHeight(new GUIContent("9,999m"), 200f)), GUIGameover.StyleStatsText, textureScaling);
         GUIGameover.LabelCoinsText.Anchor = new Vector2(1f, 0f);
         GUIGameover.ControlBackPanel.Children.Add(GUIGameover.LabelCoinsText);
-        GUIGameover.LabelMultiplierText = new GUILabelControl("11x", new Rect(-150f, 320f, 200f, GUIGameover.StyleStatsText.CalcHeight(new GUIContent("9,999m"), 200f)), GUIGameover.StyleStatsText, height);
+        GUIGameover.LabelMultiplierText = new GUILabelControl("11x", new Rect(-150f, 320f, 200f, GUIGameover.StyleStatsText.CalcHeight(new GUIContent("9,999m"), 200f)), GUIGameover.StyleStatsText, textureScaling);
         GUIGameover.LabelMultiplierText.Anchor = new Vector2(1f, 0f);
         GUIGameover.ControlBackPanel.Children.Add(GUIGameover.LabelMultiplierText);
-        GUIGameover.ButtonStore = new GUIButtonControl(ButtonStyles.Store, string.Empty, new Rect(0f, -90f, 370f, 122f), new GUIButtonFunction(OnStorePressed_GameOver), height);
+        GUIGameover.ButtonStore = new GUIButtonControl(ButtonStyles.Store, string.Empty, new Rect(0f, -90f, 370f, 122f), new GUIButtonFunction(OnStorePressed_GameOver), textureScaling);
         GUIGameover.ButtonStore.Anchor = new Vector2(0.5f, 1f);
-        GUIGameover.ControlRunAgainButton = (GUIButtonControl)GUIGameover.ButtonStore.AddChild(new GUIButtonControl(ButtonStyles.RunAgain, string.Empty, new Rect(0f, -120f, 370f, 122f), new GUIButtonFunction(this.OnRunAgainPressed_GameOver), height, new Vector2(0.5f, 0f)));
-        GUIGameover.ControlUnlockCostumeButton = (GUIButtonControl)GUIGameover.ButtonStore.AddChild(new GUIButtonControl(ButtonStyles.UnlockCostume, string.Empty, new Rect(0f, -120f, 370f, 122f), new GUIButtonFunction(this.OnUnlockCostumePressed), height, new Vector2(0.5f, 0f)));
-        GUIGameover.ButtonStore.Children.Add(new GUIButtonControl(ButtonStyles.Home, string.Empty, new Rect(-135f, 0f, 140f, 122f), new GUIButtonFunction(OnHomePressed_GameOver), height, new Vector2(0f, 0f)));
+        GUIGameover.ControlRunAgainButton = (GUIButtonControl)GUIGameover.ButtonStore.AddChild(new GUIButtonControl(ButtonStyles.RunAgain, string.Empty, new Rect(0f, -120f, 370f, 122f), new GUIButtonFunction(this.OnRunAgainPressed_GameOver), textureScaling, new Vector2(0.5f, 0f)));
+        GUIGameover.ControlUnlockCostumeButton = (GUIButtonControl)GUIGameover.ButtonStore.AddChild(new GUIButtonControl(ButtonStyles.UnlockCostume, string.Empty, new Rect(0f, -120f, 370f, 122f), new GUIButtonFunction(this.OnUnlockCostumePressed), textureScaling, new Vector2(0.5f, 0f)));
+        GUIGameover.ButtonStore.Children.Add(new GUIButtonControl(ButtonStyles.Home, string.Empty, new Rect(-135f, 0f, 140f, 122f), new GUIButtonFunction(OnHomePressed_GameOver), textureScaling, new Vector2(0f, 0f)));
         GUIGameover.StyleDeathReasonText.font = AVFontManager.Manager.GetFont(string.Empty, 80);
         this.m_CharacterUnlockLabel = new GUILabelControl(string.Empty, new Rect(0f, 20f, (float) Screen.width, 100f), GUIGameover.StyleDeathReasonText, AVScaleType.Width);
         this.m_CharacterUnlockLabel.Anchor = new Vector2(0.5f, 1f);
         GUIGameover.ControlBackPanel.AddChild(this.m_CharacterUnlockLabel);
-        GUIGameover.ControlStoreCount = new GUITextureControl(GUIGameover.TextureStoreCount, new Rect(10f, 0f, 68f, 68f), height, new Vector2(1f, 0f));
+        GUIGameover.ControlStoreCount = new GUITextureControl(GUIGameover.TextureStoreCount, new Rect(10f, 0f, 68f, 68f), textureScaling, new Vector2(1f, 0f));
         GUIGameover.ButtonStore.Children.Add(GUIGameover.ControlStoreCount);
         GUIGameover.StyleStoreCounterText.font = AVFontManager.Manager.GetFont(string.Empty, 0x30);
-        GUIGameover.LabelStoreCount = new GUILabelControl("0", new Rect(0f, 0f, 68f, 68f), GUIGameover.StyleStoreCounterText, height);
+        GUIGameover.LabelStoreCount = new GUILabelControl("0", new Rect(0f, 0f, 68f, 68f), GUIGameover.StyleStoreCounterText, textureScaling);
         GUIGameover.ControlStoreCount.Children.Add(GUIGameover.LabelStoreCount);
-        GUIGameover.ControlTexLeft = (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureLeftArrow, new Rect(50f, 0f, 30f, 46f), height, new Vector2(0f, 0.75f)));
+        GUIGameover.ControlTexLeft = (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureLeftArrow, new Rect(50f, 0f, 30f, 46f), textureScaling, new Vector2(0f, 0.75f)));
         if (PlayerData.SkinSelected == 0)
         {
             GUIGameover.ControlTexLeft.Active = false;
         }
-        GUIGameover.ControlTexRight = (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureRightArrow, new Rect(-50f, 0f, 30f, 46f), height, new Vector2(1f, 0.75f)));
+        GUIGameover.ControlTexRight = (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureRightArrow, new Rect(-50f, 0f, 30f, 46f), textureScaling, new Vector2(1f, 0.75f)));
         if (PlayerData.SkinSelected == 6)
         {
             GUIGameover.ControlTexRight.Active = false;
         }
         int dotSpacing = 20;
-        GUIGameover.SelectionDots = new GUITextureControl[] { (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 4), -90f, 12f, 10f), height, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 3), -90f, 12f, 10f), height, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 2), -90f, 12f, 10f), height, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)-dotSpacing, -90f, 12f, 10f), height, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(0f, -90f, 12f, 10f), height, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)dotSpacing, -90f, 12f, 10f), height, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 2), -90f, 12f, 10f), height, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 3), -90f, 12f, 10f), height, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 4), -90f, 12f, 10f), height, new Vector2(0.5f, 1f))) };
+        GUIGameover.SelectionDots = new GUITextureControl[] { (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 4), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 3), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 2), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)-dotSpacing, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(0f, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)dotSpacing, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 2), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 3), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 4), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))) };
         GUIGameover.SelectionDots[PlayerData.SkinSelected].DrawTexture = GUIGameover.TextureCharacterDotSelect;
-        GUIGameover.ControlPadlock = (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TexturePadlock, new Rect(0f, 0f, 53f, 77f), height, new Vector2(0.5f, 0.75f)));
-        GUIGameover.ControlPad = (GUIButtonControl)GUIGameover.ControlPadlock.AddChild(new GUIButtonControl(ButtonStyles.UnlockCostume, string.Empty, new Rect(0f, -2f, 185f, 80f), new GUIButtonFunction(this.OnUnlockCostume), height, new Vector2(0.5f, 0f)));
+        GUIGameover.ControlPadlock = (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TexturePadlock, new Rect(0f, 0f, 53f, 77f), textureScaling, new Vector2(0.5f, 0.75f)));
+        GUIGameover.ControlPad = (GUIButtonControl)GUIGameover.ControlPadlock.AddChild(new GUIButtonControl(ButtonStyles.UnlockCostume, string.Empty, new Rect(0f, -2f, 185f, 80f), new GUIButtonFunction(this.OnUnlockCostume), textureScaling, new Vector2(0.5f, 0f)));
     }
 
     private void OnFBSharedPressed()

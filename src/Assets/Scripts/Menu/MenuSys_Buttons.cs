@@ -541,11 +541,11 @@ protected void OnBuyTripleValue()
 
                         AudioManager.Manager.PlaySound(AudioManager.Manager.PowerupActivated);
                         GameData.IsBoosting = true;
-                        GamePlayer player2 = FindObjectOfType(typeof(GamePlayer)) as GamePlayer;
+                        GamePlayer player = FindObjectOfType(typeof(GamePlayer)) as GamePlayer;
 
-                        if (player2 != null)
+                        if (player != null)
                         {
-                            player2.SetPlayerAsPowered();
+                            player.SetPlayerAsPowered();
                         }
                     }
                 }
@@ -569,19 +569,19 @@ protected void OnBuyTripleValue()
 
                         AudioManager.Manager.PlaySound(AudioManager.Manager.PowerupActivated);
                         GameData.IsSuperBoosting = true;
-                        GamePlayer player3 = FindObjectOfType(typeof(GamePlayer)) as GamePlayer;
+                        GamePlayer player = FindObjectOfType(typeof(GamePlayer)) as GamePlayer;
 
-                        if (player3 != null)
+                        if (player != null)
                         {
-                            player3.SetPlayerAsPowered();
+                            player.SetPlayerAsPowered();
                         }
 
-                        foreach (stCell cell2 in templeRunobject.m_cells)
+                        foreach (stCell cell in templeRunobject.m_cells)
                         {
-                            if (cell2.PowerUp != null)
+                            if (cell.PowerUp != null)
                             {
-                                PoolingManager.Recycle(cell2.PowerUp.mesh);
-                                cell2.PowerUp = null;
+                                PoolingManager.Recycle(cell.PowerUp.mesh);
+                                cell.PowerUp = null;
                             }
                         }
                     }

@@ -360,7 +360,7 @@ public partial class MenuSys : MenuSysData
     // Custom timer function.
     private IEnumerator PlayCountdownTimer( float time )
     {
-        float m_CountdownTimer = time;
+        float timeLeft = time;
         if (m_CountdownTimerControl == null)
         {
             m_CountdownTimerStyle = new GUIStyle();
@@ -371,10 +371,10 @@ public partial class MenuSys : MenuSysData
         }
         m_CountdownTimerControl.Active = true;
         GameData.IsPaused = true;
-        while (m_CountdownTimer >= 0)
+        while (timeLeft >= 0)
         {
-            m_CountdownTimer -= Time.deltaTime;
-            m_CountdownTimerControl.DrawText = ((int)(m_CountdownTimer + 1)).ToString();
+            timeLeft -= Time.deltaTime;
+            m_CountdownTimerControl.DrawText = ((int)(timeLeft + 1)).ToString();
             m_CountdownTimerControl.OnUpdate(m_ScreenRect);
             yield return new WaitForEndOfFrame();
         }
