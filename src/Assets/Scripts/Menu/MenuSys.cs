@@ -31,12 +31,12 @@ public partial class MenuSys : MenuSysData
 
     private void AddAmountToMoreCoinsButton(GUIControl button, string text)
     {
-        AddAmountToMoreCoinsButton(button, text, 0x68);
+        AddAmountToMoreCoinsButton(button, text, 104);
     }
 
     private void AddAmountToMoreCoinsButton(GUIControl button, string text, int distance)
     {
-        GUILabelControl child = new GUILabelControl(text, new Rect((float)distance, 32f, 2000f, 2000f), GUIMoreCoins.StyleCoinAmountShadowText, AVScaleType.Height);
+        GUILabelControl child = new GUILabelControl(text, new Rect(distance, 32f, 2000f, 2000f), GUIMoreCoins.StyleCoinAmountShadowText, AVScaleType.Height);
         child.Children.Add(new GUILabelControl(text, new Rect(-2f, -2f, 2000f, 2000f), GUIMoreCoins.StyleCoinAmountText, AVScaleType.Height));
         button.Children.Add(child);
     }
@@ -48,7 +48,7 @@ public partial class MenuSys : MenuSysData
 
     private void AddIconToButton(GUIControl button, Texture2D icon)
     {
-        button.Children.Add(new GUITextureControl(icon, new Rect((float)(60 - (icon.width / 2)), 0f, (float)icon.width, (float)icon.height), AVScaleType.Height, new Vector2(0f, 0.5f)));
+        button.Children.Add(new GUITextureControl(icon, new Rect(60 - (icon.width / 2), 0f, icon.width, icon.height), AVScaleType.Height, new Vector2(0f, 0.5f)));
     }
 
     private void AddPriceToButton(GUIControl button, string text)
@@ -185,13 +185,13 @@ public partial class MenuSys : MenuSysData
 
     private void CheckForAchievements()
     {
-        int minLevel = Mathf.Min(new int[] { GameData.TimeSlowlevel, GameData.SprintLevel, GameData.InvincibilityLevel, GameData.CoinMultiplierLevel, GameData.MagnetLevel, GameData.TripleValueLevel });
+        int minLevel = Mathf.Min(GameData.TimeSlowlevel, GameData.SprintLevel, GameData.InvincibilityLevel, GameData.CoinMultiplierLevel, GameData.MagnetLevel, GameData.TripleValueLevel);
         if (minLevel > 0)
         {
             AchievementData.Achievements[14].Progress = 1;
             if (minLevel > 4)
             {
-                AchievementData.Achievements[0x19].Progress = 1;
+                AchievementData.Achievements[25].Progress = 1;
             }
         }
     }
@@ -227,9 +227,9 @@ public partial class MenuSys : MenuSysData
     {
         GUIAchievements.TextureControlTitle = new GUITextureControl(GUIAchievements.TextureTitle, new Rect(0f, 10f, 569f, 65f), AVScaleType.Width, new Vector2(0.5f, 0f));
         int length = AchievementData.Achievements.Length;
-        GUIAchievements.StyleAchievementTitleText.font = AVFontManager.Manager.GetFont(string.Empty, 0x30);
-        GUIAchievements.StyleAchievementStatText.font = AVFontManager.Manager.GetFont(string.Empty, 0x30);
-        GUIAchievements.RectAchievements = new GUIScrollViewControl(new Rect(0f, 100f, 640f, 730f), new Rect(0f, 0f, 600f, (float)((length * 100) + 410)), AVScaleType.Height);
+        GUIAchievements.StyleAchievementTitleText.font = AVFontManager.Manager.GetFont(string.Empty, 48);
+        GUIAchievements.StyleAchievementStatText.font = AVFontManager.Manager.GetFont(string.Empty, 48);
+        GUIAchievements.RectAchievements = new GUIScrollViewControl(new Rect(0f, 100f, 640f, 730f), new Rect(0f, 0f, 600f, (length * 100) + 410), AVScaleType.Height);
         GUIAchievements.RectAchievements.Anchor = new Vector2(0.5f, 0f);
         float Y = 0f;
         float iconOffset = 10f;
@@ -267,7 +267,7 @@ public partial class MenuSys : MenuSysData
         GUIAchievements.AchievementIcons = new GUITextureControl[length];
         for (int i = 0; i < length; i++)
         {
-            GUILabelControl child = new GUILabelControl(AchievementData.Achievements[i].Title, new Rect(0f, (float)(390 + (i * 100)), 240f, 200f), GUIAchievements.StyleAchievementTitleText, AVScaleType.Height);
+            GUILabelControl child = new GUILabelControl(AchievementData.Achievements[i].Title, new Rect(0f, 390 + (i * 100), 240f, 200f), GUIAchievements.StyleAchievementTitleText, AVScaleType.Height);
             child.Anchor = new Vector2(0.5f, 0f);
             GUIAchievements.RectAchievements.Children.Add(child);
             GUIAchievements.AchievementIcons[i] = new GUITextureControl(GUIAchievements.TextureAchievementOff, new Rect(-90f, 15f, 78f, 75f), AVScaleType.Height);
@@ -301,7 +301,7 @@ public partial class MenuSys : MenuSysData
         GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureDistance, new Rect(150f, 220f, 143f, 38f), textureScaling, new Vector2(0f, 0f)));
         GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureCoins, new Rect(150f, 270f, 142f, 48f), textureScaling, new Vector2(0f, 0f)));
         GUIGameover.ControlBackPanel.Children.Add(new GUITextureControl(GUIGameover.TextureMultiplier, new Rect(150f, 320f, 163f, 48f), textureScaling, new Vector2(0f, 0f)));
-        GUIGameover.StyleStatsText.font = AVFontManager.Manager.GetFont(string.Empty, 0x29);
+        GUIGameover.StyleStatsText.font = AVFontManager.Manager.GetFont(string.Empty, 41);
         GUIGameover.LabelDistanceText = new GUILabelControl("9,999m", new Rect(-150f, 220f, 200f, GUIGameover.StyleStatsText.CalcHeight(new GUIContent("9,999m"), 200f)), GUIGameover.StyleStatsText, textureScaling);
         GUIGameover.LabelDistanceText.Anchor = new Vector2(1f, 0f);
         GUIGameover.ControlBackPanel.Children.Add(GUIGameover.LabelDistanceText);
@@ -311,18 +311,18 @@ public partial class MenuSys : MenuSysData
         GUIGameover.LabelMultiplierText = new GUILabelControl("11x", new Rect(-150f, 320f, 200f, GUIGameover.StyleStatsText.CalcHeight(new GUIContent("9,999m"), 200f)), GUIGameover.StyleStatsText, textureScaling);
         GUIGameover.LabelMultiplierText.Anchor = new Vector2(1f, 0f);
         GUIGameover.ControlBackPanel.Children.Add(GUIGameover.LabelMultiplierText);
-        GUIGameover.ButtonStore = new GUIButtonControl(ButtonStyles.Store, string.Empty, new Rect(0f, -90f, 370f, 122f), new GUIButtonFunction(OnStorePressed_GameOver), textureScaling);
+        GUIGameover.ButtonStore = new GUIButtonControl(ButtonStyles.Store, string.Empty, new Rect(0f, -90f, 370f, 122f), OnStorePressed_GameOver, textureScaling);
         GUIGameover.ButtonStore.Anchor = new Vector2(0.5f, 1f);
-        GUIGameover.ControlRunAgainButton = (GUIButtonControl)GUIGameover.ButtonStore.AddChild(new GUIButtonControl(ButtonStyles.RunAgain, string.Empty, new Rect(0f, -120f, 370f, 122f), new GUIButtonFunction(this.OnRunAgainPressed_GameOver), textureScaling, new Vector2(0.5f, 0f)));
-        GUIGameover.ControlUnlockCostumeButton = (GUIButtonControl)GUIGameover.ButtonStore.AddChild(new GUIButtonControl(ButtonStyles.UnlockCostume, string.Empty, new Rect(0f, -120f, 370f, 122f), new GUIButtonFunction(this.OnUnlockCostumePressed), textureScaling, new Vector2(0.5f, 0f)));
-        GUIGameover.ButtonStore.Children.Add(new GUIButtonControl(ButtonStyles.Home, string.Empty, new Rect(-135f, 0f, 140f, 122f), new GUIButtonFunction(OnHomePressed_GameOver), textureScaling, new Vector2(0f, 0f)));
+        GUIGameover.ControlRunAgainButton = (GUIButtonControl)GUIGameover.ButtonStore.AddChild(new GUIButtonControl(ButtonStyles.RunAgain, string.Empty, new Rect(0f, -120f, 370f, 122f), OnRunAgainPressed_GameOver, textureScaling, new Vector2(0.5f, 0f)));
+        GUIGameover.ControlUnlockCostumeButton = (GUIButtonControl)GUIGameover.ButtonStore.AddChild(new GUIButtonControl(ButtonStyles.UnlockCostume, string.Empty, new Rect(0f, -120f, 370f, 122f), OnUnlockCostumePressed, textureScaling, new Vector2(0.5f, 0f)));
+        GUIGameover.ButtonStore.Children.Add(new GUIButtonControl(ButtonStyles.Home, string.Empty, new Rect(-135f, 0f, 140f, 122f), OnHomePressed_GameOver, textureScaling, new Vector2(0f, 0f)));
         GUIGameover.StyleDeathReasonText.font = AVFontManager.Manager.GetFont(string.Empty, 80);
-        this.m_CharacterUnlockLabel = new GUILabelControl(string.Empty, new Rect(0f, 20f, (float) Screen.width, 100f), GUIGameover.StyleDeathReasonText, AVScaleType.Width);
+        this.m_CharacterUnlockLabel = new GUILabelControl(string.Empty, new Rect(0f, 20f, Screen.width, 100f), GUIGameover.StyleDeathReasonText, AVScaleType.Width);
         this.m_CharacterUnlockLabel.Anchor = new Vector2(0.5f, 1f);
         GUIGameover.ControlBackPanel.AddChild(this.m_CharacterUnlockLabel);
         GUIGameover.ControlStoreCount = new GUITextureControl(GUIGameover.TextureStoreCount, new Rect(10f, 0f, 68f, 68f), textureScaling, new Vector2(1f, 0f));
         GUIGameover.ButtonStore.Children.Add(GUIGameover.ControlStoreCount);
-        GUIGameover.StyleStoreCounterText.font = AVFontManager.Manager.GetFont(string.Empty, 0x30);
+        GUIGameover.StyleStoreCounterText.font = AVFontManager.Manager.GetFont(string.Empty, 48);
         GUIGameover.LabelStoreCount = new GUILabelControl("0", new Rect(0f, 0f, 68f, 68f), GUIGameover.StyleStoreCounterText, textureScaling);
         GUIGameover.ControlStoreCount.Children.Add(GUIGameover.LabelStoreCount);
         GUIGameover.ControlTexLeft = (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureLeftArrow, new Rect(50f, 0f, 30f, 46f), textureScaling, new Vector2(0f, 0.75f)));
@@ -336,10 +336,10 @@ public partial class MenuSys : MenuSysData
             GUIGameover.ControlTexRight.Active = false;
         }
         int dotSpacing = 20;
-        GUIGameover.SelectionDots = new GUITextureControl[] { (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 4), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 3), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(-dotSpacing * 2), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)-dotSpacing, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(0f, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)dotSpacing, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 2), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 3), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect((float)(dotSpacing * 4), -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))) };
+        GUIGameover.SelectionDots = new GUITextureControl[] { (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(-dotSpacing * 4, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(-dotSpacing * 3, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(-dotSpacing * 2, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(-dotSpacing, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(0f, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(dotSpacing, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(dotSpacing * 2, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(dotSpacing * 3, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))), (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureCharacterDot, new Rect(dotSpacing * 4, -90f, 12f, 10f), textureScaling, new Vector2(0.5f, 1f))) };
         GUIGameover.SelectionDots[PlayerData.SkinSelected].DrawTexture = GUIGameover.TextureCharacterDotSelect;
         GUIGameover.ControlPadlock = (GUITextureControl)GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TexturePadlock, new Rect(0f, 0f, 53f, 77f), textureScaling, new Vector2(0.5f, 0.75f)));
-        GUIGameover.ControlPad = (GUIButtonControl)GUIGameover.ControlPadlock.AddChild(new GUIButtonControl(ButtonStyles.UnlockCostume, string.Empty, new Rect(0f, -2f, 185f, 80f), new GUIButtonFunction(this.OnUnlockCostume), textureScaling, new Vector2(0.5f, 0f)));
+        GUIGameover.ControlPad = (GUIButtonControl)GUIGameover.ControlPadlock.AddChild(new GUIButtonControl(ButtonStyles.UnlockCostume, string.Empty, new Rect(0f, -2f, 185f, 80f), OnUnlockCostume, textureScaling, new Vector2(0.5f, 0f)));
     }
 
     private void OnFBSharedPressed()
@@ -387,7 +387,7 @@ public partial class MenuSys : MenuSysData
 
     private void OnUnlockCostume()
     {
-        if (!base.gameObject.transform.parent.GetComponentInChildren<GamePlayer>().unlockChar(this.m_CurrentSelectedSkin))
+        if (!gameObject.transform.parent.GetComponentInChildren<GamePlayer>().unlockChar(this.m_CurrentSelectedSkin))
         {
             NotEnoughCoins();
         }

@@ -258,7 +258,7 @@ public partial class MenuSys : MenuSysData
     protected void OpenMoreCoinsFromMessageBox()
     {
         GameData.MovingBackBarDown = false;
-        m_MenuSlideFunction = new MenuSlideFunction(OpenMoreCoins);
+        m_MenuSlideFunction = OpenMoreCoins;
     }
 
 
@@ -1024,8 +1024,7 @@ public partial class MenuSys : MenuSysData
         UpdateSkins();
         OpenMenu();
 
-        InputManager.Instance.TouchSwipe += new
-        TouchSwipeEventHandler(OnSwipeReceived);
+        InputManager.Instance.TouchSwipe += OnSwipeReceived;
 
         GameObject runPlayHaven = GameObject.Find("PlayHavenRequests/PlayHavenMainMenu");
         if ( runPlayHaven != null )

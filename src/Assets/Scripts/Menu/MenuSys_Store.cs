@@ -625,7 +625,7 @@ public partial class MenuSys : MenuSysData
 
     private void DrawCenteredText(float height, string text)
     {
-        GUI.Label(new Rect(0f, height * DrawingSettings.HeightMultiplier, (float)Screen.width, (float)Screen.height), text, StyleMenuText);
+        GUI.Label(new Rect(0f, height * DrawingSettings.HeightMultiplier, Screen.width, Screen.height), text, StyleMenuText);
     }
 
     private void DrawCoins()
