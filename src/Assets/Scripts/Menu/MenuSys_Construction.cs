@@ -200,16 +200,16 @@ public partial class MenuSys : MenuSysData
 		
 		GUIMoreCoins.ButtonCoinPurchaseA = new GUIButtonControl(ButtonStyles.MoreCoinsBronze,string.Empty, new Rect(0,yOffset + 45,338,111), OnCoinAPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
 		
-		GUIButtonControl purchase2 = new GUIButtonControl(ButtonStyles.MoreCoinsSilver,string.Empty, new Rect(0,yOffset,390*1,111), OnCoinBPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
+		GUIButtonControl purchase2 = new GUIButtonControl(ButtonStyles.MoreCoinsSilver,string.Empty, new Rect(0,yOffset,390,111), OnCoinBPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
 		GUIMoreCoins.ButtonCoinPurchaseA.Children.Add(purchase2);
 		
-		GUIButtonControl purchase3 = new GUIButtonControl(ButtonStyles.MoreCoinsGold,string.Empty, new Rect(0,yOffset,442*1,111), OnCoinCPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
+		GUIButtonControl purchase3 = new GUIButtonControl(ButtonStyles.MoreCoinsGold,string.Empty, new Rect(0,yOffset,442,111), OnCoinCPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
 		purchase2.Children.Add(purchase3);
 		
-		GUIButtonControl purchase4 = new GUIButtonControl(ButtonStyles.MoreCoinsGoldLarge,string.Empty, new Rect(0,yOffset,493*1,111), OnCoinEPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
+		GUIButtonControl purchase4 = new GUIButtonControl(ButtonStyles.MoreCoinsGoldLarge,string.Empty, new Rect(0,yOffset,493,111), OnCoinEPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
 		purchase3.Children.Add(purchase4);
 		
-		GUIButtonControl purchase5 = new GUIButtonControl(ButtonStyles.MoreCoinsDiamond,string.Empty, new Rect(0,yOffset,494*1,240), OnCoinDPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
+		GUIButtonControl purchase5 = new GUIButtonControl(ButtonStyles.MoreCoinsDiamond,string.Empty, new Rect(0,yOffset,494,240), OnCoinDPurchasePressed, AVScaleType.Height, new Vector2(0.5f,0.0f));
 		purchase4.Children.Add(purchase5);	
 		
 		GUIMoreCoins.ButtonRestore = new GUIButtonControl(ButtonStyles.Restore, string.Empty, new Rect(-350, -15, 140, 122) , OnRestorePressed, AVScaleType.Width, new Vector2(1f,1f));
@@ -223,9 +223,7 @@ public partial class MenuSys : MenuSysData
 	{
 		ConstructOptionsTextures();
 
-		float sliderScale = 0.0f;
-		
-		sliderScale = 387 * DrawingSettings.WidthMultiplier;
+		float sliderScale = 387 * DrawingSettings.WidthMultiplier;
 		
 		m_SensitivitySlider = new GUISlider(m_SliderTexture,m_SliderThumbTexture,new Rect((Screen.width/2) - (sliderScale/2),300,(387), 35));
 		

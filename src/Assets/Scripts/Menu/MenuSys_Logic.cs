@@ -419,19 +419,7 @@ public partial class MenuSys : MenuSysData
     // Used to know where to position on screen. Not officialy used
     public static Rect screenRect(float tx, float ty, float tw, float th)
     {
-
-        float pixelx;
-        float pixely;
-        float pixelw;
-        float pixelh;
-
-        pixelx = tx * Screen.width;
-        pixely = ty * Screen.height;
-        pixelw = tw * Screen.width;
-        pixelh = th * Screen.height;
-
-        return new Rect(pixelx, pixely, pixelw, pixelh);
-
+        return new Rect(tx * Screen.width, ty * Screen.height, tw * Screen.width, th * Screen.height);
     }
 
 

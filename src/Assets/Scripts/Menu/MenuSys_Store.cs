@@ -300,8 +300,6 @@ public partial class MenuSys : MenuSysData
     #region UI Drawing
     private void DecideUnlockCostumeButton()
     {
-        string emptyString = "";
-
         switch (m_CurrentSelectedSkin)
         {
             case 0:
@@ -342,7 +340,7 @@ public partial class MenuSys : MenuSysData
                         GUIGameover.ControlRunAgainButton.Active = true;
                     }
 
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
@@ -375,7 +373,7 @@ public partial class MenuSys : MenuSysData
                     }
 
                     GUIGameover.ControlPad.Active = false;
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
@@ -408,7 +406,7 @@ public partial class MenuSys : MenuSysData
                     }
 
                     GUIGameover.ControlPad.Active = false;
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
@@ -441,7 +439,7 @@ public partial class MenuSys : MenuSysData
                     }
 
                     GUIGameover.ControlPad.Active = false;
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
@@ -473,7 +471,7 @@ public partial class MenuSys : MenuSysData
                     }
 
                     GUIGameover.ControlPad.Active = false;
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
@@ -506,7 +504,7 @@ public partial class MenuSys : MenuSysData
                     }
 
                     GUIGameover.ControlPad.Active = false;
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
@@ -539,7 +537,7 @@ public partial class MenuSys : MenuSysData
                     }
 
                     GUIGameover.ControlPad.Active = false;
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
@@ -572,7 +570,7 @@ public partial class MenuSys : MenuSysData
                     }
 
                     GUIGameover.ControlPad.Active = false;
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
@@ -605,7 +603,7 @@ public partial class MenuSys : MenuSysData
                     }
 
                     GUIGameover.ControlPad.Active = false;
-                    m_CharacterUnlockLabel.DrawText = emptyString;
+                    m_CharacterUnlockLabel.DrawText = "";
                     GUIGameover.ControlPadlock.Active = false;
                     GUIGameover.ControlUnlockCostumeButton.Active = false;
                 }
