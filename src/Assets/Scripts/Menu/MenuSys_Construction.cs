@@ -45,7 +45,6 @@ public partial class MenuSys : MenuSysData
 		//chavs bashed hud display
 		HUDChavsBashedRect = new Rect(0f, 80f * DrawingSettings.HeightMultiplier, 142f * DrawingSettings.HeightMultiplier, 30 * DrawingSettings.HeightMultiplier);
 		HUDChavsBashedTextRect = new Rect(HUDChavsBashedRect.x + HUDChavsBashedRect.width + 5 * DrawingSettings.HeightMultiplier, HUDChavsBashedRect.y - 25, HUDChavsBashedRect.width, HUDChavsBashedRect.height + 50);
-		// NEW GUI CONTROLS
 		// CHAVS BASHED
 		m_GUIChavsBashedControl = new GUITextureControl(HUDTextures.stChavsBashedBack, new Rect(-15,55,266,132), AVScaleType.Height);
 		m_GUIChavsBashedControl.Children.Add(new GUITextureControl(HUDTextures.stChavsBashed, new Rect(50,51,142,30), AVScaleType.Height));
@@ -103,7 +102,6 @@ public partial class MenuSys : MenuSysData
 	{
 		AVScaleType textureScaling = AVScaleType.Width;
 
-		// MOVING TO NEW GUI WIDGETS
 		// remember offset for subsequent button
 		m_MainMenuButtonGap = 5 * DrawingSettings.HeightMultiplier;
 		

@@ -424,7 +424,7 @@ public partial class MenuSys : MenuSysData
 
 
     ////////////////////////////////////////////////////////////////////////////
-    // Ensures all GUIs are influenced by AVFontManager (success builder)
+    // Ensures all GUIs are influenced by AVFontManager
     public void SetupFonts()
     {
         SkinOptions.box.font = AVFontManager.Manager.GetFont(string.Empty, 22);
