@@ -727,6 +727,7 @@ public partial class MenuSys : MenuSysData
 				AudioManager.PlayShopUpgrade();
 				PlayerData.PermaBoost = 1;
 				StoreButtonPermaBoost.Level = 1;
+				m_CoinCountString = AVUtility.NumberWithCommas( GameData.CoinsToSpend );
 			}
 			else
 			{
@@ -747,6 +748,7 @@ public partial class MenuSys : MenuSysData
 				AudioManager.PlayShopUpgrade();
 				PlayerData.PermaDoubleJump = 1;
 				StoreButtonPermaDoubleJump.Level = 1;
+				m_CoinCountString = AVUtility.NumberWithCommas( GameData.CoinsToSpend );
 			}
 			else
 			{
@@ -771,6 +773,7 @@ public partial class MenuSys : MenuSysData
 				AudioManager.PlayShopUpgrade();
 				PlayerData.PermaSuperBoost = 1;
 				StoreButtonPermaSuperBoost.Level = 1;
+				m_CoinCountString = AVUtility.NumberWithCommas( GameData.CoinsToSpend );
 			}
 			else
 			{
