@@ -36,6 +36,7 @@ public class SmartTexture2D
         if (tex == null)
         {
             tex = Resources.Load(m_TexturePath, typeof (Texture2D)) as Texture2D;            
+            SizeMultiplier = 1f;
         }
         else
         {
