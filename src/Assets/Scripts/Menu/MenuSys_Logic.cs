@@ -508,14 +508,13 @@ public partial class MenuSys : MenuSysData
 
         Rect drawRect = new Rect();
         float t = 0;
-        timer = 0;
         if (cancelArrows == false)
             yield return false;
 
         while (GameData.PlayerTimer < timer || GameData.DistanceThisRun < distance)
         {
             if (cancelArrows == true)
-                yield return false;
+                yield break;
 
             yield return new WaitForEndOfFrame();
 
